@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class menu : MonoBehaviour
@@ -269,10 +268,8 @@ public class menu : MonoBehaviour
 					{
 						GetComponent<AudioSource>().PlayOneShot(click_sound);
 					}
-					tiltpanel.SetActive(true);
 					isplay = false;
-					ismode = true;
-					darkpanel = false;
+					isball = true;
 					PlayerPrefs.SetInt("add", 1);
 				}
 				if (GUI.Button(new Rect((float)10, (float)650, (float)150, (float)100), string.Empty, btn_quit))
@@ -357,6 +354,7 @@ public class menu : MonoBehaviour
 						GetComponent<AudioSource>().PlayOneShot(click_sound);
 					}
 					print("1st");
+					tiltpanel.SetActive(true);
 					isball = false;
 					ismode = true;
 					darkpanel = false;
@@ -368,7 +366,7 @@ public class menu : MonoBehaviour
 						GetComponent<AudioSource>().PlayOneShot(click_sound);
 					}
 					tiltpanel.SetActive(true);
-					isplay = false;
+					isball = false;
 					ismode = true;
 					darkpanel = false;
 				}
