@@ -70,8 +70,9 @@ public static class Engine
 		switch (words[0])
 		{
 			case "click":
+				string[] at = rest.Split(' ');
 				Input.mouseDown = true;
-				Input.mousePosition = new Vector3(float.Parse(rest.Split(' ')[0]), Screen.height - float.Parse(rest.Split(' ')[1]), (float)0);
+				Input.mousePosition = new Vector3(float.Parse(at[0]), Screen.height - float.Parse(at[1]), (float)0);
 				break;
 			case "escape":
 				Input.keyDown = KeyCode.Escape;
