@@ -118,8 +118,7 @@ public class menu : MonoBehaviour
 		istilt = false;
 		levelspanel.SetActive(false);
 		tiltpanel.SetActive(false);
-		// -1 equals SleepTimeout.NeverSleep, which keeps the screen on while the menu is open.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// This restores normal game speed whatever time scale was left set before this scene
 		// loaded.
 		Time.timeScale = (float)1;
