@@ -252,7 +252,7 @@ public class menu : MonoBehaviour
 		// Every GUI rectangle in this method is laid out for 1280x800 and scaled to the real
 		// screen. On a 1920x1200 screen x and y are both 1.5, so the Play button at (850,500) is
 		// drawn at (1275,750).
-		GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, new Vector3(x, y, (float)1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, (float)1));
 		// This is false while the uGUI tilt or level panel is showing, which hides all of these
 		// IMGUI screens. tiltmode and touchmode set it back to true.
 		if (darkpanel)

@@ -8,6 +8,8 @@ namespace UnityEngine
 {
 	public struct Vector3
 	{
+		public static Vector3 zero;
+
 		public float x;
 
 		public float y;
