@@ -196,7 +196,7 @@ public class menu : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-				RaycastHit raycastHit = default(RaycastHit);
+				RaycastHit raycastHit;
 				// The hit object's name must be exactly "1", "2" or "3", and it must lie within
 				// 300 units of the camera.
 				if (Physics.Raycast(ray, out raycastHit, (float)300))
